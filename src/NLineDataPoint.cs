@@ -73,7 +73,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineFillAppearance()
 		{
-			if( m_Series.m_Appearance.m_FillMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Default )
 			{
 				m_FillEffect = ((LineSeries)m_Series).m_LineFillEffect;
 			}
@@ -85,7 +85,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineLineAppearance()
 		{
-			if( m_Series.m_Appearance.m_LineMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Default )
 			{
 				m_LineProps = ((LineSeries)m_Series).m_LineBorder;
 			}

@@ -65,7 +65,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineFillAppearance()
 		{
-			if( m_Series.m_Appearance.m_FillMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Default )
 			{
 				m_FillEffect = m_PointSeries.m_PointFillEffect;
 			}
@@ -77,7 +77,7 @@ namespace Xceed.Chart.Core
 
 		public override void DetermineLineAppearance()
 		{
-			if( m_Series.m_Appearance.m_LineMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Default )
 			{
 				m_LineProps = m_PointSeries.m_PointBorder;
 			}

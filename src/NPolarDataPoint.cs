@@ -89,7 +89,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineLineAppearance()
 		{
-			if( m_Series.m_Appearance.m_LineMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Default )
 			{
 				m_LineProps = m_PolarSeries.m_PolarBorder;
 			}
@@ -104,7 +104,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		public override void DetermineFillAppearance()
 		{
-			if( m_Series.m_Appearance.m_FillMode == ApplyMode.PerPoint )
+			if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Default )
 			{
 				m_FillEffect = m_PolarSeries.m_PolarFillEffect;
 			}
