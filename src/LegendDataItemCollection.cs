@@ -1,0 +1,11 @@
+using Xceed.Chart.Utilities;
+
+namespace Xceed.Chart.Core
+{
+	internal class LegendDataItemCollection : TypedArrayList
+	{
+		public LegendDataItemCollection() : base( typeof( LegendDataItem ) )
+		{
+		}
+	}
+}
