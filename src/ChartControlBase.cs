@@ -64,11 +64,12 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// A repaint renders the scene keeping the legends' items.
+		/// A repaint binds the tree and renders the scene keeping the legends' items.
 		/// </summary>
 		protected override void OnPaint( PaintEventArgs e )
 		{
 			base.OnPaint( e );
+			UpdateBackpointers();
 			( (GLDevice)m_Scene ).Refresh();
 		}
 	}
