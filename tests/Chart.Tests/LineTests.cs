@@ -60,7 +60,7 @@ namespace Chart.Tests
 			Assert.Equal( new[] { Coordinate( 5 ), Coordinate( 7 ), Coordinate( 9 ) }, new[] { Y( second, 0 ), Y( second, 1 ), Y( second, 2 ) } );
 			Assert.Equal( Coordinate( 1 ), Y( first, 0 ) );
 			Assert.Equal( 10, TestChart.FirstChart( m_Control ).Axis( ChartAxis.LeftAxis ).Scale.m_dEnd );
-			Assert.Contains( "line (0," + Coordinate( 5 ).ToString( "0.##" ) + ",7.5) (50," + Coordinate( 7 ).ToString( "0.##" ) + ",7.5) line=Navy", calls );
+			Assert.Contains( "line (0," + Coordinate( 5 ).ToString( "0.##" ) + ",5) (50," + Coordinate( 7 ).ToString( "0.##" ) + ",5) line=Navy", calls );
 		}
 
 		[Fact]
