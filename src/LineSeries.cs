@@ -93,16 +93,15 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// A line between the two points' centres in the Border pass; other styles than Line also
-		/// get a tape of the line depth in the Normal pass.
+		/// Styles other than Line also get a tape of the line depth in the Normal pass.
 		/// </summary>
 		internal override void RenderSegment( ChartControlScene scene, NSegment segment )
 		{
-			GLVector v1 = new GLVector(), v2 = new GLVector();
-			segment.m_PrevDataPoint.GetCenter( ref v1 );
-			segment.m_CurDataPoint.GetCenter( ref v2 );
 			if( m_RenderMode == RenderMode.Normal && m_LineStyle != LineSeriesStyle.Line )
 			{
+				GLVector v1 = new GLVector(), v2 = new GLVector();
+				segment.m_PrevDataPoint.GetCenter( ref v1 );
+				segment.m_CurDataPoint.GetCenter( ref v2 );
 				float fHalfDepth = GetLineDepth() / 2;
 				segment.m_FillEffect.Activate( scene );
 				scene.Quad2S.v1.SetXYZ( v1.x, v1.y, v1.z + fHalfDepth );
@@ -111,7 +110,7 @@ namespace Xceed.Chart.Core
 				scene.Quad2S.v4.SetXYZ( v2.x, v2.y, v2.z + fHalfDepth );
 				scene.Quad2S.Render();
 			}
-			RenderLine( scene, v1, v2, segment.m_LineProps );
+			base.RenderSegment( scene, segment );
 		}
 	}
 }

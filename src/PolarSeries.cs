@@ -1,5 +1,4 @@
 using System.Drawing;
-using Xceed.Chart.GLCore;
 using Xceed.Chart.Standard;
 
 namespace Xceed.Chart.Core
@@ -41,12 +40,5 @@ namespace Xceed.Chart.Core
 			return new NSegment();
 		}
 
-		internal override void RenderSegment( ChartControlScene scene, NSegment segment )
-		{
-			GLVector v1 = new GLVector(), v2 = new GLVector();
-			segment.m_PrevDataPoint.GetCenter( ref v1 );
-			segment.m_CurDataPoint.GetCenter( ref v2 );
-			RenderLine( scene, v1, v2, segment.m_LineProps );
-		}
 	}
 }

@@ -200,8 +200,15 @@ namespace Xceed.Chart.Core
 		{
 		}
 
+		/// <summary>
+		/// A line between the two points' centres, in the Border pass.
+		/// </summary>
 		internal virtual void RenderSegment( ChartControlScene scene, NSegment segment )
 		{
+			GLVector v1 = new GLVector(), v2 = new GLVector();
+			segment.m_PrevDataPoint.GetCenter( ref v1 );
+			segment.m_CurDataPoint.GetCenter( ref v2 );
+			RenderLine( scene, v1, v2, segment.m_LineProps );
 		}
 
 		/// <summary>
