@@ -39,6 +39,5 @@ namespace Xceed.Chart.Core
 		{
 			return new NSegment();
 		}
-
 	}
 }
