@@ -35,7 +35,11 @@ namespace ChartExample
 			paletteControl.SetBounds( 670, 0, 320, 280 );
 			paletteControl.UpdateFromObject( palette );
 
-			form.Controls.AddRange( new Control[] { controlGrid, seriesGrid, legendControl, paletteControl } );
+			Button closeButton = new Button();
+			closeButton.Text = "Close";
+			closeButton.SetBounds( 910, 520, 80, 28 );
+			closeButton.Click += delegate { form.Close(); };
+			form.Controls.AddRange( new Control[] { controlGrid, seriesGrid, legendControl, paletteControl, closeButton } );
 			form.FormClosing += delegate
 			{
 				object legend = control.m_Legends[ 0 ];

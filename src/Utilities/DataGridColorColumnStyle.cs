@@ -9,6 +9,11 @@ namespace Xceed.Chart.Utilities
 	/// </summary>
 	internal class DataGridColorColumnStyle : DataGridTextBoxColumn
 	{
+		/// <summary>
+		/// The row the edit box was last filled for; -1 when no edit is open.
+		/// </summary>
+		int m_nEditRow = -1;
+
 		protected override void Paint( Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight )
 		{
 			object value = GetColumnValueAtRow( source, rowNum );
@@ -23,8 +28,27 @@ namespace Xceed.Chart.Utilities
 			g.DrawString( ColorTranslator.ToHtml( color ), DataGridTableStyle.DataGrid.Font, foreBrush, swatch.Right + 4, bounds.Y + 2 );
 		}
 
+		/// <summary>
+		/// The edit box starts with the cell's colour as a name or #RRGGBB.
+		/// </summary>
+		protected override void Edit( CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible )
+		{
+			base.Edit( source, rowNum, bounds, readOnly, displayText, cellIsVisible );
+			m_nEditRow = rowNum;
+			object value = GetColumnValueAtRow( source, rowNum );
+			if( string.IsNullOrEmpty( displayText ) && value is Color )
+				TextBox.Text = ColorTranslator.ToHtml( (Color)value );
+		}
+
+		/// <summary>
+		/// An empty edit box, or one filled for another row, keeps the cell's colour.
+		/// </summary>
 		protected override bool Commit( CurrencyManager dataSource, int rowNum )
 		{
+			bool bEdited = ( rowNum == m_nEditRow );
+			m_nEditRow = -1;
+			if( !bEdited || TextBox.Text.Trim().Length == 0 )
+				return true;
 			try
 			{
 				SetColumnValueAtRow( dataSource, rowNum, ColorTranslator.FromHtml( TextBox.Text.Trim() ) );

@@ -138,6 +138,33 @@ namespace Chart.Tests
 		}
 
 		[Fact]
+		public void ColourCellsTakeATypedHtmlColourAndKeepTheirOwnOtherwise()
+		{
+			Palette palette = new Palette();
+			palette.Add( 0, Color.Blue );
+			palette.Add( 100, Color.Red );
+			NPaletteUserControl paletteControl = new NPaletteUserControl();
+			paletteControl.UpdateFromObject( palette );
+			using( Form form = new Form() )
+			{
+				form.Controls.Add( paletteControl );
+				form.Show();
+				DataGrid grid = Find<DataGrid>( paletteControl );
+				DataGridTextBoxColumn colorColumn = (DataGridTextBoxColumn)grid.TableStyles[ 0 ].GridColumnStyles[ 1 ];
+
+				grid.BeginEdit( colorColumn, 0 );
+				Assert.Equal( "Blue", colorColumn.TextBox.Text );
+				colorColumn.TextBox.Text = "#00FF00";
+				grid.EndEdit( colorColumn, 0, false );
+				grid.EndEdit( colorColumn, 1, false );
+			}
+			object result = palette;
+			paletteControl.UpdateObject( ref result );
+
+			Assert.Equal( new object[] { Color.FromArgb( 0, 255, 0 ).ToArgb(), Color.Red }, new object[] { ( (Color)( (Palette)result ).m_arrEntries[ 0.0 ] ).ToArgb(), ( (Palette)result ).m_arrEntries[ 100.0 ] } );
+		}
+
+		[Fact]
 		public void ImageExportDialogStaysOpenWithoutAFileNameThenSavesTheChosenFormatAndSize()
 		{
 			ChartControlBase control = TestChart.NewControl();
