@@ -63,9 +63,6 @@ namespace Xceed.Chart.Core
 		{
 			CalculateTotal();
 			base.Render( scene );
-			m_dMaxXDetachment = 0;
-			for( int i = 0; i < m_Values.Count; i++ )
-				m_dMaxXDetachment = Math.Max( m_dMaxXDetachment, ( (NPieDataPoint)CalculateDataPoint( i ) ).GetDetachmentAbsX() );
 		}
 
 		internal override void RenderDataPoint( ChartControlScene scene, NDataPoint dataPoint )
@@ -92,9 +89,15 @@ namespace Xceed.Chart.Core
 			scene.RenderPieSlice( sStyle, piePoint.m_vecCenter, fInnerRadius, m_fRadius, m_fDepth, piePoint.m_fBeginAngle, piePoint.m_fEndAngle, bBorder );
 		}
 
+		/// <summary>
+		/// Spider labels line up past the largest X detachment, found over all points first.
+		/// </summary>
 		internal override void RenderDataLabels( ChartControlScene scene )
 		{
 			CalculateTotal();
+			m_dMaxXDetachment = 0;
+			for( int i = 0; i < m_Values.Count; i++ )
+				m_dMaxXDetachment = Math.Max( m_dMaxXDetachment, ( (NPieDataPoint)CalculateDataPoint( i ) ).GetDetachmentAbsX() );
 			base.RenderDataLabels( scene );
 		}
 
