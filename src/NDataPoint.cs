@@ -25,8 +25,8 @@ namespace Xceed.Chart.Core
     /// </summary>
     public int m_nIndex;
     /// <summary>
-    /// Null means the series-level fill or line is used, as set in DetermineFillAppearance and
-    /// DetermineLineAppearance.
+    /// In Series mode DetermineFillAppearance and DetermineLineAppearance set the series' own fill
+    /// or line, the ones its prototype data point starts with.
     /// </summary>
     public FillEffect m_FillEffect;
     public LineProperties m_LineProps;
@@ -233,8 +233,6 @@ namespace Xceed.Chart.Core
       else
         m_bMustSkipMarker = true;
 
-      // Needs m_FillEffect to be non-null here, though Series fill mode and Marker mode may leave
-      // it null.
       m_bMustSkipDataPoint = m_FillEffect.MustBeSkippedInPass( m_Series.m_RenderMode );
 
       // The point is processed if either its body or its marker is drawn in this pass.
@@ -248,7 +246,7 @@ namespace Xceed.Chart.Core
       switch( m_Series.m_Appearance.m_FillMode )
       {
         case( AppearanceFillMode.Series ):
-          m_FillEffect = null;
+          m_FillEffect = m_Series.m_DataPoint.m_FillEffect;
           break;
 
         case( AppearanceFillMode.DataPoints ):
@@ -265,7 +263,7 @@ namespace Xceed.Chart.Core
       switch( m_Series.m_Appearance.m_LineMode )
       {
         case AppearanceLineMode.Series :
-          m_LineProps = null;
+          m_LineProps = m_Series.m_DataPoint.m_LineProps;
           break;
         case AppearanceLineMode.DataPoints :
         case AppearanceLineMode.Predefined :

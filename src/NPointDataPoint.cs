@@ -94,6 +94,8 @@ namespace Xceed.Chart.Core
 			// Z values count only when enabled; otherwise a DBNull there does not hide the point.
 			if( ! m_PointSeries.m_bUseZValues )
 				return true;
+			if( m_nIndex >= m_ZValues.Count )
+				return true;
 			return ! ( m_ZValues.GetValueForIndex( m_nIndex ) == System.DBNull.Value );
 		}
 		
@@ -103,7 +105,8 @@ namespace Xceed.Chart.Core
 				return true;
 			if( ! m_PointSeries.m_bUseZValues )
 				return false;
-			// Unlike CanRenderDataPoint, this indexes without a count check.
+			if( m_nIndex >= m_ZValues.Count )
+				return false;
 			return ( m_ZValues[m_nIndex] == System.DBNull.Value );
 		}
 

@@ -36,6 +36,23 @@ namespace Chart.Tests
 			Assert.Equal( 3, TestChart.Matching( calls, "bar border" ).FindAll( s => !s.EndsWith( "line=Black" ) ).Count );
 		}
 
+		[Fact]
+		public void SeriesModeDrawsEachPointWithTheSeriesOwnFillAndLine()
+		{
+			FloatBarSeries bars = AddFloatBars( new object[] { 1.0, 2.0 }, new object[] { 3.0, 4.0 } );
+			bars.m_Appearance.m_FillMode = AppearanceFillMode.Series;
+			Assert.Contains( "bar centre (22.22,30,15) size (44.44,30,30) fill=Orange", TestChart.Refresh( m_Control ) );
+
+			m_Control = TestChart.NewControl();
+			LineSeries line = TestChart.Add<LineSeries>( m_Control, 1.0, 2.0, 3.0 );
+			line.m_Markers.m_bVisible = true;
+			line.m_Appearance.m_FillMode = AppearanceFillMode.Series;
+			line.m_Appearance.m_LineMode = AppearanceLineMode.Series;
+			var calls = TestChart.Refresh( m_Control );
+			Assert.Contains( "line (0,20,15) (50,40,15) line=Navy", calls );
+			Assert.Contains( calls, s => s.StartsWith( "bar centre (0,20,15) " ) && s.EndsWith( "fill=Yellow" ) );
+		}
+
 		[Theory]
 		[InlineData( (int)EmptyDataPointsAppearanceMode.Normal, "line=Navy", 0 )]
 		[InlineData( (int)EmptyDataPointsAppearanceMode.DifferentAppearance, "line=Gray", 0 )]
@@ -176,6 +193,20 @@ namespace Chart.Tests
 			Assert.EndsWith( " size (5,5,5) fill=MediumPurple", spheres[ 0 ] );
 			Assert.Equal( new[] { depth.GetValueCoordinate( 0 ), depth.GetValueCoordinate( 1 ) }, new[] { first.m_fZBegin, last.m_fZBegin } );
 			Assert.Equal( 5f, first.m_fYBegin - first.m_fYEnd, 3 );
+		}
+
+		[Fact]
+		public void PointsPastTheLastZValueAreDrawnAtDepthZero()
+		{
+			TestChart.Add<PointSeries>( m_Control, 2.0 );
+			PointSeries points = TestChart.Add<PointSeries>( m_Control, 1.0, 2.0, 3.0 );
+			points.m_ZValues.Add( 1.0 );
+			points.m_bUseZValues = true;
+
+			var calls = TestChart.Refresh( m_Control );
+
+			Assert.Equal( 4, TestChart.Matching( calls, "sphere centre" ).Count );
+			Assert.Contains( "sphere centre (50,39.17,0) size (5,5,5) fill=MediumPurple", calls );
 		}
 
 		[Fact]
