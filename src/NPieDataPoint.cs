@@ -140,9 +140,10 @@ namespace Xceed.Chart.Core
 			{
 				case PieStyle.Pie:
 				case PieStyle.SmoothEdgePie:
-					// Plain pies put the label halfway along the radius plus the detachment; a
-					// torus uses its own radius; other styles put it at the slice centre.
-					fRadius = m_PieSeries.m_fRadius / 2 + (float)m_dDetachment;
+					// Plain pies put the label halfway along the radius from the slice centre,
+					// which already holds the detachment; a torus uses its own radius; other
+					// styles put it at the slice centre.
+					fRadius = m_PieSeries.m_fRadius / 2;
 					break;
 				case PieStyle.Torus:
 					fRadius = m_PieSeries.GetTorusRadius1();

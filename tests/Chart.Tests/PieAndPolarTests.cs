@@ -40,6 +40,9 @@ namespace Chart.Tests
 
 			Assert.Equal( new[] { "pie slice centre (7.07,7.07,0) radius 0-30 depth 10 angles 0-90 fill=Gold", "pie slice centre (0,0,0) radius 0-30 depth 10 angles 180-360 fill=Gold" }, slices );
 			Assert.Equal( 10 * Math.Cos( Math.PI / 4 ), pie.m_dMaxXDetachment, 4 );
+
+			pie.m_LabelMode = PieLabelMode.Center;
+			Assert.Contains( "text \"1\" at (17.68,17.68,0) color=Black", TestChart.Refresh( m_Control ) );
 		}
 
 		[Theory]
