@@ -264,7 +264,7 @@ namespace Xceed.Chart.Core
 			GLVector MinorTickVec1 = new GLVector();
 			GLVector MinorTickVec2 = new GLVector();
 
-			MinorTickVec1.z = m_CenterVector.z - fBorderShift;
+			MinorTickVec1.z = m_CenterVector.z + fBorderShift;
 			MinorTickVec2.z = MinorTickVec1.z;
 
 			switch ( m_PredefinedPos )
@@ -467,8 +467,8 @@ namespace Xceed.Chart.Core
 		protected void GetLineYCoords( AxisConstLine cl, ref GLVector vecBegin, ref GLVector vecEnd )
 		{
 			// With begin and end enabled, the line spans only the given values of a vertical
-			// reference axis; both values are clamped to its scale, and a reference axis that is
-			// not vertical leaves the heights unchanged.
+			// reference axis; both values are clamped to its scale and ruler, and a reference
+			// axis that is not vertical leaves the heights unchanged.
 			if ( cl.m_bEnableBeginEnd == true )
 			{
 				Axis refAxis = m_Chart.Axis( cl.m_BeginEndAxisId );
@@ -483,6 +483,7 @@ namespace Xceed.Chart.Core
 					vecEnd.y = refAxis.GetValueCoordinate( dTemp );
 
 					refAxis.ClampToRuler( ref vecBegin.y );
+					refAxis.ClampToRuler( ref vecEnd.y );
 				}
 			}
 			else
