@@ -35,11 +35,13 @@ namespace Xceed.Chart.Core
 			m_BrowseButton.SetBounds( 308, 9, 80, 24 );
 			m_BrowseButton.Click += delegate
 			{
-				SaveFileDialog dialog = new SaveFileDialog();
-				dialog.Filter = "Bitmap|*.bmp|PNG|*.png|JPEG|*.jpg|GIF|*.gif";
-				dialog.FilterIndex = m_FormatCombo.SelectedIndex + 1;
-				if( dialog.ShowDialog( this ) == DialogResult.OK )
-					m_FileNameText.Text = dialog.FileName;
+				using( SaveFileDialog dialog = new SaveFileDialog() )
+				{
+					dialog.Filter = "Bitmap|*.bmp|PNG|*.png|JPEG|*.jpg|GIF|*.gif";
+					dialog.FilterIndex = m_FormatCombo.SelectedIndex + 1;
+					if( dialog.ShowDialog( this ) == DialogResult.OK )
+						m_FileNameText.Text = dialog.FileName;
+				}
 			};
 
 			AddLabel( "Format:", 46 );

@@ -30,6 +30,7 @@ namespace Xceed.Chart.Core
 			nDialog.StartPosition = FormStartPosition.CenterParent;
 
 			nDialog.ShowDialog();
+			nDialog.Dispose();
 
 			// The same instance is always returned, so the dialog's work on it is what the
 			// property keeps.

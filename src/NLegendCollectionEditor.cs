@@ -19,14 +19,16 @@ namespace Xceed.Chart.Core
 
 		public override object EditValue( ITypeDescriptorContext context, IServiceProvider provider, object inObj ) 
 		{
-			NLegendCollectionForm form = new NLegendCollectionForm( true );
-			form.m_CollectionIn	= (LegendCollection)inObj;
-			// Cancel keeps the original collection; otherwise the form's output collection
-			// replaces it.
-			if ( form.ShowDialog() == DialogResult.Cancel )
-				return inObj;
-			else
-				return form.m_CollectionOut;
+			using ( NLegendCollectionForm form = new NLegendCollectionForm( true ) )
+			{
+				form.m_CollectionIn	= (LegendCollection)inObj;
+				// Cancel keeps the original collection; otherwise the form's output collection
+				// replaces it.
+				if ( form.ShowDialog() == DialogResult.Cancel )
+					return inObj;
+				else
+					return form.m_CollectionOut;
+			}
 		}
 	}
 }

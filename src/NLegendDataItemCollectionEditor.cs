@@ -20,14 +20,16 @@ namespace Xceed.Chart.Core
 
 		public override object EditValue( ITypeDescriptorContext context, IServiceProvider provider, object inObj )
 		{
-			LegendDataItemCollectionForm form	= new LegendDataItemCollectionForm( true );
-			form.m_CollectionIn					= (LegendDataItemCollection)inObj;
-			// Cancel keeps the original collection; otherwise the edited copy from the form is
-			// returned.
-			if ( form.ShowDialog() == DialogResult.Cancel )
-				return inObj;
-			else
-				return form.m_CollectionOut;
+			using ( LegendDataItemCollectionForm form = new LegendDataItemCollectionForm( true ) )
+			{
+				form.m_CollectionIn					= (LegendDataItemCollection)inObj;
+				// Cancel keeps the original collection; otherwise the edited copy from the form is
+				// returned.
+				if ( form.ShowDialog() == DialogResult.Cancel )
+					return inObj;
+				else
+					return form.m_CollectionOut;
+			}
 		}
 	}
 }
