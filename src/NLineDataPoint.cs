@@ -40,8 +40,9 @@ namespace Xceed.Chart.Core
 
 		public override void CalculateZDimCoordinates()
 		{
-			// The depth axis gives this series' slot; it is then widened by the share not taken by
-			// the line depth, e.g. size 10 at 80 percent adds 2, 1 on each side.
+			// The depth axis gives this series' slot, begin being the larger Z; it is then narrowed
+			// by the share not taken by the line depth, e.g. size 10 at 80 percent loses 2, 1 on
+			// each side.
 			m_Series.m_DepthAxis.GetSeriesBeginEnd( m_Series.GetSeriesIndex() , ref m_fZBegin , ref m_fZEnd );
 			float fDepth = GetAbsZSize() * ( 100-((LineSeries)m_Series).m_nDepthPercent) / 100;
 			m_fZBegin -= fDepth / 2;
