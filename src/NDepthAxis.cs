@@ -207,27 +207,27 @@ namespace Xceed.Chart.Core
         0.0f : this.m_fWidth/2.0f);
       
         // Update pointers
-      GLVector offset1 = new GLVector();
-      GLVector offset2 = new GLVector();     
+      GLVector MajorTickVecInner1 = new GLVector();
+      GLVector MajorTickVecInner2 = new GLVector();     
       
-      offset1.x = this.m_CenterVector.x + offset;
-      offset2.x = offset1.x;
+      MajorTickVecInner1.x = this.m_CenterVector.x + offset;
+      MajorTickVecInner2.x = MajorTickVecInner1.x;
       
-      GLVector offset3 = new GLVector();
-      GLVector offset4 = new GLVector();
+      GLVector MajorTickVecOuter1 = new GLVector();
+      GLVector MajorTickVecOuter2 = new GLVector();
         
-      offset3.x = offset1.x;
-      offset4.x = offset1.x;
+      MajorTickVecOuter1.x = MajorTickVecInner1.x;
+      MajorTickVecOuter2.x = MajorTickVecInner1.x;
 
       switch(m_PredefinedPos)
       {
         case AxisPredefinedPosition.BottomRight:
         {
-          offset1.y = this.m_CenterVector.y + offset;            
-          offset2.y = offset1.y + this.m_fInnerTickLength;
+          MajorTickVecInner1.y = this.m_CenterVector.y + offset;            
+          MajorTickVecInner2.y = MajorTickVecInner1.y + this.m_fInnerTickLength;
           
-          offset3.y = this.m_CenterVector.y - offset;
-          offset4.y = offset3.y - this.m_fOuterTickLength;
+          MajorTickVecOuter1.y = this.m_CenterVector.y - offset;
+          MajorTickVecOuter2.y = MajorTickVecOuter1.y - this.m_fOuterTickLength;
 
           break;
         }
@@ -235,11 +235,11 @@ namespace Xceed.Chart.Core
         case AxisPredefinedPosition.TopRight:
         case AxisPredefinedPosition.TopLeft:
         {
-          offset1.y = this.m_CenterVector.y - offset;            
-          offset2.y = offset1.y - this.m_fInnerTickLength; 
+          MajorTickVecInner1.y = this.m_CenterVector.y - offset;            
+          MajorTickVecInner2.y = MajorTickVecInner1.y - this.m_fInnerTickLength; 
 
-          offset3.y = this.m_CenterVector.y + offset;
-          offset4.y = offset3.y + this.m_fOuterTickLength;
+          MajorTickVecOuter1.y = this.m_CenterVector.y + offset;
+          MajorTickVecOuter2.y = MajorTickVecOuter1.y + this.m_fOuterTickLength;
 
           break;
         }
@@ -262,11 +262,11 @@ namespace Xceed.Chart.Core
 
           if(this.IsCoordinateInRuler(fCoord))
           {
-            offset1.z = fCoord;
-            offset2.z = fCoord;
+            MajorTickVecInner1.z = fCoord;
+            MajorTickVecInner2.z = fCoord;
             
-            this.m_Chart.GetScene().Line.v1 = offset1;
-            this.m_Chart.GetScene().Line.v2 = offset2;
+            this.m_Chart.GetScene().Line.v1 = MajorTickVecInner1;
+            this.m_Chart.GetScene().Line.v2 = MajorTickVecInner2;
 
             // Major ticks use the overlap variant of border rendering, while minor ticks use the
             // plain one.
@@ -286,11 +286,11 @@ namespace Xceed.Chart.Core
 
           if(this.IsCoordinateInRuler(fCoord)) 
           {
-            offset3.z = fCoord;
-            offset4.z = fCoord;
+            MajorTickVecOuter1.z = fCoord;
+            MajorTickVecOuter2.z = fCoord;
                 
-            this.m_Chart.GetScene().Line.v1 = offset3;
-            this.m_Chart.GetScene().Line.v2 = offset4;
+            this.m_Chart.GetScene().Line.v1 = MajorTickVecOuter1;
+            this.m_Chart.GetScene().Line.v2 = MajorTickVecOuter2;
 
             this.m_Chart.GetScene().Line.RenderBorderOverlap();
           }
@@ -318,26 +318,26 @@ namespace Xceed.Chart.Core
       float offset = (this.m_AxisStyle == AxisStyle.Outside ? 0.0f : this.m_fWidth / 2.0f);
 
       // Initialize update pointers
-      GLVector offset1 = new GLVector();
-      GLVector offset2 = new GLVector();
+      GLVector MinorTickVec1 = new GLVector();
+      GLVector MinorTickVec2 = new GLVector();
 
-      offset1.x = this.m_CenterVector.x + offset;
-      offset2.x = offset1.x;
+      MinorTickVec1.x = this.m_CenterVector.x + offset;
+      MinorTickVec2.x = MinorTickVec1.x;
 
       switch(this.m_PredefinedPos)
       {
         case AxisPredefinedPosition.BottomRight:
         {
-          offset1.y = this.m_CenterVector.y - offset;
-          offset2.y = offset1.y - this.m_fMinorTickLength;
+          MinorTickVec1.y = this.m_CenterVector.y - offset;
+          MinorTickVec2.y = MinorTickVec1.y - this.m_fMinorTickLength;
           
           break;
         }
         case AxisPredefinedPosition.TopRight:
         case AxisPredefinedPosition.TopLeft:
         {
-          offset1.y = this.m_CenterVector.y + offset;
-          offset2.y = offset1.y + this.m_fMinorTickLength;
+          MinorTickVec1.y = this.m_CenterVector.y + offset;
+          MinorTickVec2.y = MinorTickVec1.y + this.m_fMinorTickLength;
           
           break;
         }
@@ -355,11 +355,11 @@ namespace Xceed.Chart.Core
 
         if(this.IsCoordinateInRuler(fCoord))
         {
-          offset1.z = fCoord;
-          offset2.z = fCoord;
+          MinorTickVec1.z = fCoord;
+          MinorTickVec2.z = fCoord;
           
-          this.m_Chart.GetScene().Line.v1 = offset1;
-          this.m_Chart.GetScene().Line.v2 = offset2;
+          this.m_Chart.GetScene().Line.v1 = MinorTickVec1;
+          this.m_Chart.GetScene().Line.v2 = MinorTickVec2;
 
           this.m_Chart.GetScene().Line.RenderBorder();
         }
@@ -643,35 +643,35 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		private void ApplyEqualMinMaxInflate(ref double rMin, ref double rMax)
 		{
-			double fPrevMin = rMin;
-			double fPrevMax = rMax;
+			double dPrevMin = rMin;
+			double dPrevMax = rMax;
 			
-			double fMin, fMax, fInflate;
+			double dMin, dMax, dInflate;
 
-			double fSmallestInflate = 10;
+			double dSmallestInflate = 10;
 
 			SeriesCollection series = this.m_Chart.Series;
 
 			for(int i = series.GetFirstDisplayed(); i != -1; i = series.GetNextDisplayed(i))
 			{
-				fMin = rMin;
-				fMax = rMax;
+				dMin = rMin;
+				dMax = rMax;
 
-				series[i].GetEqualMinMaxInflate(ref fMin, ref fMax);
+				series[i].GetEqualMinMaxInflate(ref dMin, ref dMax);
 
-				fInflate = fMax - fMin;
+				dInflate = dMax - dMin;
 
-				if(fInflate > 0 && fInflate < fSmallestInflate)
+				if(dInflate > 0 && dInflate < dSmallestInflate)
 				{
-					fPrevMin = fMin;
-					fPrevMax = fMax;
+					dPrevMin = dMin;
+					dPrevMax = dMax;
 					
-					fSmallestInflate = fInflate;
+					dSmallestInflate = dInflate;
 				}
 			}
 
-			rMin = fPrevMin;
-			rMax = fPrevMax;
+			rMin = dPrevMin;
+			rMax = dPrevMax;
 		}
 	}
 }

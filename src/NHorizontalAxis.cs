@@ -118,16 +118,16 @@ namespace Xceed.Chart.Core
 
 		internal override GLVector GetBeginVector()
 		{
-			GLVector Temp = m_CenterVector;
-			Temp.x -= ( m_DimensionsVector.x / 2 );
-			return Temp;
+			GLVector vecBegin = m_CenterVector;
+			vecBegin.x -= ( m_DimensionsVector.x / 2 );
+			return vecBegin;
 		}
 
 		internal override GLVector GetEndVector()
 		{
-			GLVector Temp = m_CenterVector;
-			Temp.x += ( m_DimensionsVector.x / 2 );
-			return Temp;
+			GLVector vecEnd = m_CenterVector;
+			vecEnd.x += ( m_DimensionsVector.x / 2 );
+			return vecEnd;
 		}
 
 		internal override void RenderText( int nIndex, double dValue, string sText, float fOffset )
@@ -315,20 +315,20 @@ namespace Xceed.Chart.Core
 				//First render the borders
 				for ( int n = 0; n < m_AxisConstlines.Count; n++ )
 				{
-					AxisConstLine postit = m_AxisConstlines[ n ];
+					AxisConstLine cl = m_AxisConstlines[ n ];
 
 					//Check if they can be rendered, and if they are even visible
-					if ( postit.m_LineProps.CanRender() == false || ( IsValueInScale( postit.m_dValue ) == false ) )
+					if ( cl.m_LineProps.CanRender() == false || ( IsValueInScale( cl.m_dValue ) == false ) )
 						continue;
 
-					vecBegin.x = vecEnd.x = GetValueCoordinate( postit.m_dValue );
+					vecBegin.x = vecEnd.x = GetValueCoordinate( cl.m_dValue );
 					if ( IsCoordinateInRuler( vecBegin.x ) == false )
 						continue;
 
 					// Both ends share the X coordinate of the constant value and differ only in
 					// height.
-					this.GetLineYCoords( postit, ref vecBegin, ref vecEnd );
-					RenderConstLineBorders( postit, ref vecBegin, ref vecEnd );
+					this.GetLineYCoords( cl, ref vecBegin, ref vecEnd );
+					RenderConstLineBorders( cl, ref vecBegin, ref vecEnd );
 				}
 			}
 			else
@@ -336,18 +336,18 @@ namespace Xceed.Chart.Core
 				//Now render the polygons.
 				for ( int n = 0; n < m_AxisConstlines.Count; n++ )
 				{
-					AxisConstLine postit = m_AxisConstlines[ n ];
+					AxisConstLine cl = m_AxisConstlines[ n ];
 
 					//Check if they can be rendered, and if they are even visible
-					if ( ( postit.Style == ConstLineStyle.None ) || postit.m_FillEffect.MustBeSkippedInPass( m_RenderMode ) || ( IsValueInScale( postit.m_dValue ) == false ) )
+					if ( ( cl.Style == ConstLineStyle.None ) || cl.m_FillEffect.MustBeSkippedInPass( m_RenderMode ) || ( IsValueInScale( cl.m_dValue ) == false ) )
 						continue;
 
-					vecBegin.x = vecEnd.x = GetValueCoordinate( postit.m_dValue );
+					vecBegin.x = vecEnd.x = GetValueCoordinate( cl.m_dValue );
 					if ( IsCoordinateInRuler( vecBegin.x ) == false )
 						continue;
 
-					this.GetLineYCoords( postit, ref vecBegin, ref vecEnd );
-					RenderConstLinePolygons( postit, ref vecBegin, ref vecEnd );
+					this.GetLineYCoords( cl, ref vecBegin, ref vecEnd );
+					RenderConstLinePolygons( cl, ref vecBegin, ref vecEnd );
 				}
 			}
 
@@ -360,34 +360,34 @@ namespace Xceed.Chart.Core
 			float fOffsetX, fOffsetY;
 			double dAngle;
 			GLVector Pos = new GLVector();
-			AxisLabel m_CustomLabel;
+			AxisLabel label;
 
 			for ( int n = 0; n < m_AxisCustomLabels.Count; n++ )
 			{
-				m_CustomLabel = m_AxisCustomLabels[ n ];
-				if ( m_CustomLabel.m_sText.Length == 0 )
+				label = m_AxisCustomLabels[ n ];
+				if ( label.m_sText.Length == 0 )
 					continue;
 
 				//Check if it's even visible.
-				if ( IsValueInScale( m_CustomLabel.m_dValue ) == false )
+				if ( IsValueInScale( label.m_dValue ) == false )
 					continue;
 
-				Pos.x = this.GetValueCoordinate( m_CustomLabel.m_dValue );
+				Pos.x = this.GetValueCoordinate( label.m_dValue );
 				//Don't render the text if outside ruler region.
                 if ( IsCoordinateInRuler( Pos.x ) == false )
 					continue;
 
 				// The label is moved away from its value point along a direction given in degrees,
 				// so an angle of 90 with an offset of 20 moves it 20 units straight up.
-				dAngle = GLUtils.Degree2Rad( m_CustomLabel.m_nAngle );
-				fOffsetX = (float)System.Math.Cos( dAngle ) * m_CustomLabel.m_fOffset;
-				fOffsetY = (float)System.Math.Sin( dAngle ) * m_CustomLabel.m_fOffset;
+				dAngle = GLUtils.Degree2Rad( label.m_nAngle );
+				fOffsetX = (float)System.Math.Cos( dAngle ) * label.m_fOffset;
+				fOffsetY = (float)System.Math.Sin( dAngle ) * label.m_fOffset;
 
 				Pos.x += fOffsetX;
 				Pos.y = m_CenterVector.y + fOffsetY;
 				Pos.z = m_CenterVector.z;
 
-				m_CustomLabel.TextProps.Render( m_Scene, m_Chart.Camera, Pos, m_CustomLabel.m_sText );
+				label.TextProps.Render( m_Scene, m_Chart.Camera, Pos, label.m_sText );
 			}
 		}
 
@@ -396,20 +396,20 @@ namespace Xceed.Chart.Core
 			float fOffsetX, fOffsetY;
 			double dAngle;
 			GLLine Line = m_Scene.Line;
-			AxisLabel m_CustomLabel;
+			AxisLabel label;
 
 			for ( int n = 0; n < m_AxisCustomLabels.Count; n++ )
 			{
-				m_CustomLabel = m_AxisCustomLabels[ n ];
+				label = m_AxisCustomLabels[ n ];
 
 				// Labels with empty text get no leader line, matching the labels that get no text.
-				if ( !( m_CustomLabel.LineProps.CanRender() && m_CustomLabel.m_sText.Length > 0 ) )
+				if ( !( label.LineProps.CanRender() && label.m_sText.Length > 0 ) )
 					continue;
 
-				if ( IsValueInScale( m_CustomLabel.m_dValue ) == false )
+				if ( IsValueInScale( label.m_dValue ) == false )
 					continue;
 
-				Line.v1.x = this.GetValueCoordinate( m_CustomLabel.m_dValue );
+				Line.v1.x = this.GetValueCoordinate( label.m_dValue );
 
 				//Don't render the text if outside ruler region.
 				if ( IsCoordinateInRuler( Line.v1.x ) == false )
@@ -420,15 +420,15 @@ namespace Xceed.Chart.Core
 
 				// The leader line runs from the axis at the label value to the same angle and
 				// offset used to place the label text.
-				dAngle = GLUtils.Degree2Rad( m_CustomLabel.m_nAngle );
-				fOffsetX = (float)System.Math.Cos( dAngle ) * m_CustomLabel.m_fOffset;
-				fOffsetY = (float)System.Math.Sin( dAngle ) * m_CustomLabel.m_fOffset;
+				dAngle = GLUtils.Degree2Rad( label.m_nAngle );
+				fOffsetX = (float)System.Math.Cos( dAngle ) * label.m_fOffset;
+				fOffsetY = (float)System.Math.Sin( dAngle ) * label.m_fOffset;
 
 				Line.v2.x = Line.v1.x + fOffsetX;
 				Line.v2.y = Line.v1.y + fOffsetY;
 				Line.v2.z = m_CenterVector.z;
 
-				m_CustomLabel.LineProps.Activate( m_Scene );
+				label.LineProps.Activate( m_Scene );
 				Line.RenderBorder();
 			}
 		}

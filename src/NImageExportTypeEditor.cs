@@ -25,12 +25,12 @@ namespace Xceed.Chart.Core
 
 		public override object EditValue( ITypeDescriptorContext context, IServiceProvider provider, object inObj )
 		{
-			ImageExport nExp = (ImageExport)inObj;
-			NImageExportDialog nDialog = new NImageExportDialog( nExp, nExp.m_BaseControl );
-			nDialog.StartPosition = FormStartPosition.CenterParent;
+			ImageExport imageExport = (ImageExport)inObj;
+			NImageExportDialog dialog = new NImageExportDialog( imageExport, imageExport.m_BaseControl );
+			dialog.StartPosition = FormStartPosition.CenterParent;
 
-			nDialog.ShowDialog();
-			nDialog.Dispose();
+			dialog.ShowDialog();
+			dialog.Dispose();
 
 			// The same instance is always returned, so the dialog's work on it is what the
 			// property keeps.

@@ -196,7 +196,7 @@ namespace Xceed.Chart.Core
 			if ( axis.Scale.GetTotal() == 0 )
 				return;
 
-			double dUnitsPerWidth;
+			double dWidthPerUnit;
 			float fDrawingZoneLen = axis.Ruler.GetSize();
 			// When the pixel margins fill the whole ruler no scale inflate is given, so the
 			// division below never sees zero or a negative width.
@@ -205,9 +205,9 @@ namespace Xceed.Chart.Core
 			float fAvailableWidth = fDrawingZoneLen - ( m_fSizeMin + m_fSizeMax );
 			// Pixels per axis unit over the room left: a 500 pixel ruler with 50 pixels of margin
 			// and a total of 9 gives 50 per unit.
-			dUnitsPerWidth = fAvailableWidth / axis.Scale.GetTotal();
-			dScaleMinInf = (float)( m_fSizeMin / dUnitsPerWidth );
-			dScaleMaxInf = (float)( m_fSizeMax / dUnitsPerWidth );
+			dWidthPerUnit = fAvailableWidth / axis.Scale.GetTotal();
+			dScaleMinInf = (float)( m_fSizeMin / dWidthPerUnit );
+			dScaleMaxInf = (float)( m_fSizeMax / dWidthPerUnit );
 		}
 	}
 }

@@ -54,10 +54,10 @@ namespace Xceed.Chart.Core
 			m_dCurValue =  Xceed.Chart.Utilities.CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) );
 			m_dCurAngle =  Xceed.Chart.Utilities.CommonFunctions.ToDouble( m_Angles.GetValueForIndex( m_nIndex ) );
 
-			PolarAxis ruler = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis(AxisType.Polar);
+			PolarAxis axis = (PolarAxis)m_PolarSeries.m_Chart.Axes.GetAxis(AxisType.Polar);
 
 			// The axis begin angle rotates every point by the same amount.
-			GLVector vecValue = ruler.GetValueVector( m_dCurValue , m_dCurAngle + ruler.m_fBeginAngle );
+			GLVector vecValue = axis.GetValueVector( m_dCurValue , m_dCurAngle + axis.m_fBeginAngle );
 			m_fXBegin = m_fXEnd = vecValue.x;
 			m_fYBegin = m_fYEnd = vecValue.y;
 
