@@ -34,9 +34,8 @@ namespace Xceed.Chart.Core
       if( context == null || value == null )
         return null;
 
-      object objValue = value;
       // Only browsable properties are gathered before filtering.
-      PropertyDescriptorCollection pdcBase = TypeDescriptor.GetProperties( objValue, new Attribute[] { BrowsableAttribute.Yes } );
+      PropertyDescriptorCollection pdcBase = TypeDescriptor.GetProperties( value, new Attribute[] { BrowsableAttribute.Yes } );
       PropertyDescriptorCollection pdcDerived = new PropertyDescriptorCollection( null );
       for ( int i = 0; i < pdcBase.Count; i++ )
       {

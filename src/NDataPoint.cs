@@ -168,7 +168,7 @@ namespace Xceed.Chart.Core
     {
       // A plain point has zero height: both Y ends sit at the value's coordinate, e.g. a value
       // mapping to 120 gives begin = end = 120.
-      this.m_fYEnd = this.m_fYBegin = (float)m_Series.m_VerticalAxis.GetValueCoordinate( CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) ) );
+      this.m_fYEnd = this.m_fYBegin = m_Series.m_VerticalAxis.GetValueCoordinate( CommonFunctions.ToDouble( m_Values.GetValueForIndex( m_nIndex ) ) );
     }
 
 
@@ -201,7 +201,7 @@ namespace Xceed.Chart.Core
           this.m_LineProps = m_Series.m_EmptyDataPointsAppearance.m_LineProps;
           return true;
         case( EmptyDataPointsAppearanceMode.Marker ):
-          Xceed.Chart.Core.Markers l_Marker = m_Series.m_EmptyDataPointsAppearance.m_Markers;
+          Markers l_Marker = m_Series.m_EmptyDataPointsAppearance.m_Markers;
           // In Marker mode only the empty marker is drawn; it is skipped when the marker is hidden
           // or its fill is not drawn in this render pass.
           this.m_bMustSkipEmptyMarker = ( ( l_Marker.m_FillEffect.MustBeSkippedInPass( m_Series.m_RenderMode ) || !l_Marker.m_bVisible ) );
@@ -308,21 +308,21 @@ namespace Xceed.Chart.Core
     {
       // Sizes are absolute, so reversed begin and end give the same extent; e.g. begin 5, end 2
       // gives 3.
-      return (float)Math.Abs( this.m_fXEnd - this.m_fXBegin );
+      return Math.Abs( this.m_fXEnd - this.m_fXBegin );
     }
 
 
     // ----------------------------------------------------------
     public virtual float GetAbsYSize( )
     {
-      return (float)Math.Abs( this.m_fYEnd - this.m_fYBegin );
+      return Math.Abs( this.m_fYEnd - this.m_fYBegin );
     }
 
 
     // ----------------------------------------------------------
     public virtual float GetAbsZSize( )
     {
-      return (float)Math.Abs( this.m_fZEnd - this.m_fZBegin );
+      return Math.Abs( this.m_fZEnd - this.m_fZBegin );
     }
 
 

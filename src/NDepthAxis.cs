@@ -619,8 +619,7 @@ namespace Xceed.Chart.Core
 
       if(this.m_Scene.CurrentTexture != null)
       {
-        GLQuad Quad2S = this.m_Scene.Quad2S;
-        this.m_Scene.CurrentTexture.SetTextureGenerationPlanes(ref Quad2S.v1, ref Quad2S.v4, ref Quad2S.v2);
+        this.m_Scene.CurrentTexture.SetTextureGenerationPlanes(ref this.m_Scene.Quad2S.v1, ref this.m_Scene.Quad2S.v4, ref this.m_Scene.Quad2S.v2);
       }
       
       this.m_Scene.Quad2S.Render();

@@ -509,8 +509,8 @@ namespace Xceed.Chart.Core
 							if (ZValue>m_Chart.BeginZ)
 							ZValue=m_Chart.BeginZ;
 
-						m_Scene.Line.v1.SetXYZ( v1.x, v1.y, (float)ZValue );
-						m_Scene.Line.v2.SetXYZ( v2.x, v2.y, (float)ZValue );
+						m_Scene.Line.v1.SetXYZ( v1.x, v1.y, ZValue );
+						m_Scene.Line.v2.SetXYZ( v2.x, v2.y, ZValue );
 						m_Scene.Line.RenderBorder();
 					}
 					break;
@@ -531,10 +531,9 @@ namespace Xceed.Chart.Core
 			SetQuadCoordinates( ref v1, ref v2 );
 			if ( m_Scene.CurrentTexture != null )
 			{
-				GLQuad Quad = m_Scene.Quad2S;
 				// Texture generation planes are set from the quad corners so a fill texture
 				// follows the plane.
-				m_Scene.CurrentTexture.SetTextureGenerationPlanes( ref Quad.v1, ref Quad.v4, ref Quad.v2 );
+				m_Scene.CurrentTexture.SetTextureGenerationPlanes( ref m_Scene.Quad2S.v1, ref m_Scene.Quad2S.v4, ref m_Scene.Quad2S.v2 );
 			}
 
             m_Scene.Quad2S.Render();

@@ -81,7 +81,7 @@ namespace Xceed.Chart.Core
 			if ( axis.ScaleMode != AxisScaleMode.Dimension )
 			{
 				float fCellSize = axis.GetCellSize( );
-				ApplyEqualScaleInflate( (float)fCellSize * nDepthPercent / 200f );
+				ApplyEqualScaleInflate( fCellSize * nDepthPercent / 200f );
 				return;
 			}
 

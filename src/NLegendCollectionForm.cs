@@ -20,7 +20,7 @@ namespace Xceed.Chart.Core
 		protected override object OnAddButtonClicked( )
 		{
 			// Each click on Add appends a Legend with default settings.
-			return (object)new Legend();
+			return new Legend();
 		}
 
 		protected override object CreateCollection( )

@@ -44,7 +44,7 @@ namespace Xceed.Chart.Core
 			// by the share not taken by the line depth, e.g. size 10 at 80 percent loses 2, 1 on
 			// each side.
 			m_Series.m_DepthAxis.GetSeriesBeginEnd( m_Series.GetSeriesIndex() , ref m_fZBegin , ref m_fZEnd );
-			float fDepth = GetAbsZSize() * ( 100-((LineSeries)m_Series).m_nDepthPercent) / 100;
+			float fDepth = GetAbsZSize() * ( 100-m_LineSeries.m_nDepthPercent) / 100;
 			m_fZBegin -= fDepth / 2;
 			m_fZEnd += fDepth / 2;			
 		}
@@ -53,9 +53,7 @@ namespace Xceed.Chart.Core
 		{
 			// The mode is whatever the last line added to the group set, so all lines in one group
 			// share it.
-			StackMode mode = m_LineGroup.m_StackGroup.m_StackMode;
-
-			switch( mode )
+			switch( m_LineGroup.m_StackGroup.m_StackMode )
 			{
 					// No Stacking
 				case StackMode.None:
@@ -76,7 +74,7 @@ namespace Xceed.Chart.Core
 		{
 			if( m_Series.m_Appearance.m_FillMode == AppearanceFillMode.Default )
 			{
-				m_FillEffect = ((LineSeries)m_Series).m_LineFillEffect;
+				m_FillEffect = m_LineSeries.m_LineFillEffect;
 			}
 			else
 			{
@@ -88,7 +86,7 @@ namespace Xceed.Chart.Core
 		{
 			if( m_Series.m_Appearance.m_LineMode == AppearanceLineMode.Default )
 			{
-				m_LineProps = ((LineSeries)m_Series).m_LineBorder;
+				m_LineProps = m_LineSeries.m_LineBorder;
 			}
 			else
 			{
@@ -99,11 +97,10 @@ namespace Xceed.Chart.Core
 		public override float GetMarkerDepth()
 		{
 			float fDepth = 0;
-			LineSeries series = (LineSeries)m_Series;
 
 			// A flat line has no depth, so its markers are flat too; other styles follow the line
 			// depth.
-			switch(series.m_LineStyle)
+			switch(m_LineSeries.m_LineStyle)
 			{
 				case LineSeriesStyle.Line:
 					fDepth = 0;
@@ -111,7 +108,7 @@ namespace Xceed.Chart.Core
 				case LineSeriesStyle.Tape:
 				case LineSeriesStyle.Tube:
 				case LineSeriesStyle.Ellipsoid:
-					fDepth = series.GetLineDepth();
+					fDepth = m_LineSeries.GetLineDepth();
 					break;
 				default:
 					break;

@@ -20,8 +20,7 @@ namespace Xceed.Chart.Core
 		public object Clone()
 		{
 			ReflectorReplicator rr = new ReflectorReplicator();
-			NLineGroup newgroup = (NLineGroup)rr.Replicate( this );
-			return newgroup;
+			return rr.Replicate( this );
 		}
 
 		#endregion
@@ -69,7 +68,7 @@ namespace Xceed.Chart.Core
 				// m_arrSeries.
 				if( !bFound )
 				{
-					bFound = ( (object)seriesCur == (object)series );
+					bFound = ( seriesCur == series );
 					if( bFound )
 						nLineIndexInGroup = m_StackGroup.m_arrSeries.Count - 1;
 				}

@@ -113,7 +113,7 @@ namespace Xceed.Chart.Core
 			// The column names double as mapping names for the column styles below and must stay
 			// equal to them.
 			DataColumn column = paletteTable.Columns.Add( "Value" , typeof( System.Double ) );
-			column.DefaultValue = 0.0F;;
+			column.DefaultValue = 0.0F;
 			column = paletteTable.Columns.Add( "Color" , typeof( System.Drawing.Color ) );
 			column.DefaultValue = Color.Red;
 
@@ -133,8 +133,7 @@ namespace Xceed.Chart.Core
 			DataGrid.TableStyles.Clear();
 			DataGridTableStyle tableStyle = new DataGridTableStyle();
 
-			DataGridColumnStyle columnStyle = null;
-			columnStyle = new DataGridTextBoxColumn();
+			DataGridColumnStyle columnStyle = new DataGridTextBoxColumn();
 			columnStyle.HeaderText = "Value";
 			columnStyle.MappingName = "Value";
 			tableStyle.GridColumnStyles.Add( columnStyle );

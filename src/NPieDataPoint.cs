@@ -58,7 +58,7 @@ namespace Xceed.Chart.Core
 			m_fEndAngle = (float)( m_fBeginAngle + m_PieSeries.m_nTotalAngle * m_dCurValue/m_PieSeries.m_dTotal);
 
 			// find the middle angle. It is the angle that is used to place the center of the piece
-			m_fMiddleAngle = (float)((m_fBeginAngle + m_fEndAngle)/2);
+			m_fMiddleAngle = (m_fBeginAngle + m_fEndAngle)/2;
 			// Only wraps down; a middle angle below zero stays as is.
 			while (m_fMiddleAngle > 360)
 				m_fMiddleAngle -= 360;
@@ -67,16 +67,9 @@ namespace Xceed.Chart.Core
 			m_vecCenter.x = (float)(Math.Cos(dAngle)*m_dDetachment);
 			m_vecCenter.y = (float)(Math.Sin(dAngle)*m_dDetachment);
 
-			double dCenterY;
-	
-			// Despite the names, this is the rim point on X along the middle angle; the next is on
-			// Y.
-			dCenterY = m_vecCenter.x + m_PieSeries.m_fRadius*(float)Math.Cos(dAngle);
-			m_fXBegin = m_fXEnd = (float)(dCenterY);
-
-			double dCenterX;
-			dCenterX = m_vecCenter.y + m_PieSeries.m_fRadius*(float)Math.Sin(dAngle);
-			m_fYBegin = m_fYEnd = (float)(dCenterX);
+			// X and Y sit on the rim along the middle angle.
+			m_fXBegin = m_fXEnd = m_vecCenter.x + m_PieSeries.m_fRadius*(float)Math.Cos(dAngle);
+			m_fYBegin = m_fYEnd = m_vecCenter.y + m_PieSeries.m_fRadius*(float)Math.Sin(dAngle);
 
 			// The slice spans the pie depth centred on the centre's Z.
 			m_fZBegin = m_vecCenter.z - m_PieSeries.m_fDepth / 2;
@@ -133,8 +126,7 @@ namespace Xceed.Chart.Core
 		// Pie data point.
 		public GLVector GetCenterPoint()
 		{
-			GLVector vecCenter = new GLVector();
-			float fRadius = (float)0;
+			float fRadius = 0;
 
 			switch( m_PieSeries.m_PieStyle )
 			{
@@ -151,7 +143,7 @@ namespace Xceed.Chart.Core
 			}
 
 			// GLVector is assigned by value here, so the slice centre is not moved.
-			vecCenter = m_vecCenter;
+			GLVector vecCenter = m_vecCenter;
 
 			double dAngle = m_fMiddleAngle*Math.PI/180;
 			vecCenter.x += (float)(fRadius*Math.Cos(dAngle));
@@ -163,8 +155,7 @@ namespace Xceed.Chart.Core
 		// the ArrowPointerStyle = Arrow
 		public GLVector GetArrowBeginPoint()
 		{
-			GLVector vecArrowPoint = new GLVector();
-			vecArrowPoint = m_vecCenter;
+			GLVector vecArrowPoint = m_vecCenter;
 
 			double dAngle = m_fMiddleAngle*Math.PI/180;
 			vecArrowPoint.x += (float)(m_PieSeries.m_fRadius*Math.Cos(dAngle));
