@@ -504,7 +504,7 @@ namespace Xceed.Chart.Core
 					{
 						float ZValue=m_CenterVector.z;
 						if (ZValue<m_Chart.EndZ)
-							ZValue=m_Chart.EndZ+0.01f;
+							ZValue=m_Chart.EndZ+Xceed.Chart.Standard.CommonFunctions.s_fStippleFixPL;
 						else
 							if (ZValue>m_Chart.BeginZ)
 							ZValue=m_Chart.BeginZ;
